@@ -11,8 +11,6 @@ using NationalInstruments.Core;
 using NationalInstruments.DataManagement.Design;
 using NationalInstruments.Design;
 using NationalInstruments.HardwareConfiguration.Application.Commands;
-using NationalInstruments.HardwareConfiguration.Application.Design;
-using NationalInstruments.HardwareConfiguration.Application.Properties;
 using NationalInstruments.HardwareConfiguration.Application.Resources;
 using NationalInstruments.PlatformFramework.Resources;
 using NationalInstruments.Restricted.FeatureToggles;
