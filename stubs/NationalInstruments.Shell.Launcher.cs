@@ -46,16 +46,10 @@ namespace NationalInstruments.Shell.Launcher
             host.AddSharedExportedValue<ISystemConfigurationManager>(new SystemConfigurationManager());
             featureSet.Host = host;
 
-            foreach (var location in featureSet.ComponentPaths.Select(l => l.Settings).Where(s => s.Required || Directory.Exists(s.Path)))
+            foreach (var folder in featureSet.ComponentPaths.Select(location => location.Settings.Path).Where(Directory.Exists))
             {
-                var folders = location.SearchSubfolders
-                    ? Directory.GetDirectories(location.Path, "*", SearchOption.AllDirectories).Prepend(location.Path)
-                    : new[] { location.Path };
-                foreach (var folder in folders)
-                {
-                    host.AddCatalog(new FilteredCatalog(new DirectoryCatalog(folder),
-                        part => part.ExportDefinitions.All(e => featureSet.FilterExport(part, e.ContractName) == FilterResult.Accept)));
-                }
+                host.AddCatalog(new FilteredCatalog(new DirectoryCatalog(folder),
+                    part => part.ExportDefinitions.All(e => featureSet.FilterExport(part, e.ContractName) == FilterResult.Accept)));
             }
 
             featureSet.InitializeApplication(new PlatformApplication());

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition.Primitives;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -179,27 +178,21 @@ namespace NationalInstruments.Shell
         public ComponentLocationSettings Settings { get; }
     }
 
-    /// <summary>The folder of a component location and how it is searched.</summary>
+    /// <summary>The folder of a component location.</summary>
     public struct ComponentLocationSettings
     {
+        private ComponentLocationSettings(string path)
+        {
+            Path = path;
+        }
+
         /// <summary>Gets the full path of the folder.</summary>
-        public string Path { get; private set; }
+        public string Path { get; }
 
-        /// <summary>Gets whether the folders below are searched too.</summary>
-        public bool SearchSubfolders { get; private set; }
-
-        /// <summary>Gets whether the folder must be there.</summary>
-        public bool Required { get; private set; }
-
-        /// <summary>Builds the settings of the folder beside the assembly.</summary>
+        /// <summary>Builds the settings of the folder beside the assembly; the plain shell searches no subfolders.</summary>
         public static ComponentLocationSettings BuildLocationSettings(Assembly assembly, string folder, bool searchSubfolders, bool required)
         {
-            return new ComponentLocationSettings
-            {
-                Path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly.Location), folder),
-                SearchSubfolders = searchSubfolders,
-                Required = required
-            };
+            return new ComponentLocationSettings(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly.Location), folder));
         }
     }
 
