@@ -550,7 +550,7 @@ namespace NationalInstruments.HardwareConfiguration.Application
                 DesignerTool splitEditControlTool = (DesignerTool)((DesignerToolViewModel)SelectionToolViewModel.GetSelectionTool(((SplitEditControl)editControl).ActiveEditControl.Designer.ViewModel)).Tool;
                 // Only the first Delete binding found is removed; the method does nothing if none
                 // exists.
-                var deleteInputBinding = Enumerable.FirstOrDefault(Enumerable.Cast<InputBinding>(splitEditControlTool.InputBindings), x => CommandHelpers.AreEqual(x.Command, DocumentCommands.Delete));
+                var deleteInputBinding = splitEditControlTool.InputBindings.Cast<InputBinding>().FirstOrDefault(x => CommandHelpers.AreEqual(x.Command, DocumentCommands.Delete));
 
                 if (deleteInputBinding != null)
                 {
