@@ -89,7 +89,7 @@ namespace NationalInstruments.HardwareConfiguration.Application
         public HardwareConfigurationApplicationFeatureSet() : this(new ApplicationStartupInfo<HardwareConfigurationApplicationFeatureSet>(Identifier)) { }
 
         /// <summary>
-        /// Constructs a new instance of HardwareConfigurationApplicationFeatureSet with specified startup informaiton.
+        /// Constructs a new instance of HardwareConfigurationApplicationFeatureSet with specified startup information.
         /// </summary>
         /// <param name="startupInfo">Application startup information.</param>
         public HardwareConfigurationApplicationFeatureSet(StartupInfo startupInfo) : base(startupInfo) { }
