@@ -1,6 +1,5 @@
 using NationalInstruments.Core;
 using NationalInstruments.FeatureToggles;
-using NationalInstruments.Restricted.FeatureToggles;
 
 namespace NationalInstruments.Restricted.FeatureToggles
 {
